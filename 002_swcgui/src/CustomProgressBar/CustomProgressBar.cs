@@ -1,0 +1,42 @@
+using System;
+using System.Windows.Forms;
+using System.Drawing;
+
+namespace CustomProgressBar
+{
+    class CustomProgressBar: ProgressBar
+    {
+        public CustomProgressBar()
+        {
+            // UserPaint routes all drawing through OnPaint, so the text below is drawn at all.
+            SetStyle(ControlStyles.UserPaint | ControlStyles.AllPaintingInWmPaint, true);
+        }
+
+        protected override void OnPaint(PaintEventArgs e)
+        {
+            Rectangle rec = ClientRectangle;
+            Graphics g = e.Graphics;
+            ProgressBarRenderer.DrawHorizontalBar(g, rec);
+            // Shrink by 3 pixels per side so the chunks sit inside the bar's border.
+            rec.Inflate(-3, -3);
+            if(this.Value > 0)
+            {
+                // Fill width scales the inset rectangle by Value/Maximum; with Maximum 100, Value
+                // 40 and an inner width of 194, the chunk is Math.Round(77.6) = 78 pixels wide.
+                Rectangle rec2 = new Rectangle(rec.X, rec.Y, (int)Math.Round(((float)Value / Maximum) * rec.Width), rec.Height);
+                ProgressBarRenderer.DrawHorizontalChunks(g, rec2);
+            }
+            string text = DisplayStyle == ProgressBarDisplayText.Percentage ? Value.ToString() + " %" : this.CustomText;
+            using (Font fnt = new Font("Century Gothic",10,FontStyle.Bold))
+            {
+                SizeF len = g.MeasureString(text, fnt);
+                // Centers the text on the control's full size, not the inset rectangle.
+                Point location = new Point(Convert.ToInt32((Width / 2) - len.Width / 2), Convert.ToInt32((Height / 2) - len.Height / 2));
+                g.DrawString(text, fnt, Brushes.Gray, location);
+            }
+        }
+        public ProgressBarDisplayText DisplayStyle { get; set; }
+
+        public string CustomText { get; set; }
+    }
+}
