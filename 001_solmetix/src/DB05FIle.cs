@@ -1,7 +1,5 @@
 using System.ComponentModel.DataAnnotations;
 
-using solmetix.Validation;
-
 namespace solmetix {
     /// <summary>
     /// Flat model of one DB05 record. Every value, including dates and amounts, is held as a

@@ -1,0 +1,14 @@
+namespace zenrevel
+{
+    /// <summary>
+    /// Severity passed to Logger.Log and LoggerConvert.Log.
+    /// </summary>
+    public enum LogType
+    {
+        Debug,
+        Info,
+        Warn,
+        Error,
+        Fatal
+    }
+}
