@@ -54,6 +54,7 @@ namespace swc_gui
             // Relative to the working directory's parent. It is set before Application.Run so
             // every form sees it.
             logConnectionString = "Data Source = ..\\log.db;Version=3;Pooling=true;"; 
+            masterDoa.createdMasterTable();
             Application.Run(new frmUnit());
             
         }

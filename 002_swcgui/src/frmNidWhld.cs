@@ -3,12 +3,9 @@ using System.ComponentModel;
 using System.Data;
 using System.Drawing;
 using System.Windows.Forms;
-using swc_constants;
 using swc_gui.Enterprize;
 using dranolix;
-using swc_SQLite;
 using zenrevel;
-using WaitWnd;
 
 namespace swc_gui
 {

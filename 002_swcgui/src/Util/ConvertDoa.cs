@@ -1,0 +1,9 @@
+namespace swc_gui.Util
+{
+    /// <summary>
+    /// Program constructs it at start-up; it has no members yet.
+    /// </summary>
+    class ConvertDoa
+    {
+    }
+}
