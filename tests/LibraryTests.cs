@@ -73,6 +73,19 @@ namespace swc_tests
         }
     }
 
+    public class ValidateHelperTests
+    {
+        [Fact]
+        public void SenderNidNeedsThirteenDigitsEndingInTheCheckDigit()
+        {
+            Assert.True(ValidateHelper.chkSenderNid("0105551234567"));
+            Assert.False(ValidateHelper.chkSenderNid("0105551234568"));
+            Assert.False(ValidateHelper.chkSenderNid("010555123456"));
+            Assert.False(ValidateHelper.chkSenderNid("01055512345a7"));
+            Assert.False(ValidateHelper.chkSenderNid(null));
+        }
+    }
+
     public class FileAndDatabaseTests : IDisposable
     {
         private readonly string folder = Path.Combine(Path.GetTempPath(), "swc_tests_" + Guid.NewGuid().ToString("N"));

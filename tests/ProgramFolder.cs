@@ -5,6 +5,7 @@ using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
+using dranolix;
 using swc_gui;
 using swc_gui.JalmeTix;
 using swc_gui.Util;
@@ -44,6 +45,28 @@ namespace swc_tests
             Directory.SetCurrentDirectory(startFolder);
             SQLiteConnection.ClearAllPools();
             Directory.Delete(folder, true);
+        }
+
+        /// <summary>
+        /// Unit "หน่วยงาน ก" with its CONFIG row, as the Units page adds it.
+        /// </summary>
+        protected static UnitModel createUnit()
+        {
+            Program.unitDao.create(new UnitModel { unitName = "หน่วยงาน ก", rdform_path = "/tmp/rd" });
+            int id = Program.unitDao.getUnitId("หน่วยงาน ก");
+            Program.unitDao.createConfig(id);
+            return Program.unitDao.getUnit(id);
+        }
+
+        /// <summary>
+        /// Shows the page in a form, as frmUnit shows it.
+        /// </summary>
+        protected static T showPage<T>(Form host) where T : UserControl, new()
+        {
+            T page = new T();
+            host.Controls.Add(page);
+            host.Show();
+            return page;
         }
 
         /// <summary>

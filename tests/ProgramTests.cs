@@ -18,10 +18,7 @@ namespace swc_tests
     {
         private static UnitModel unitWithSender()
         {
-            Program.unitDao.create(new UnitModel { unitName = "หน่วยงาน ก", rdform_path = "/tmp/rd" });
-            int id = Program.unitDao.getUnitId("หน่วยงาน ก");
-            Program.unitDao.createConfig(id);
-            UnitModel unit = Program.unitDao.getUnit(id);
+            UnitModel unit = createUnit();
             unit.data.senderNid = "0105551234567";
             unit.data.senderBranch = "000000";
             return unit;
@@ -125,9 +122,7 @@ namespace swc_tests
             Program.empDao.insEmployee(new EmployeeProfileModel { NID = "0105551234567", BRANCH = "000000", EMPLOYEE_NID = "3100100123456", FIRST_NAME = "สมชาย", LAST_NAME = "ใจดี", POSTAL_CODE = "10200" });
             using (Form host = new Form())
             {
-                ucEmployeeInformation page = new ucEmployeeInformation();
-                host.Controls.Add(page);
-                host.Show();
+                ucEmployeeInformation page = showPage<ucEmployeeInformation>(host);
                 page.loadData();
                 using (frmNidWhld picker = new frmNidWhld(page, Program.empDao.getNidWhldData("3100-100")))
                 {
@@ -150,9 +145,7 @@ namespace swc_tests
             Program.Current_Unit = unitWithSender();
             using (Form host = new Form())
             {
-                ucEmployeeInformation page = new ucEmployeeInformation();
-                host.Controls.Add(page);
-                host.Show();
+                ucEmployeeInformation page = showPage<ucEmployeeInformation>(host);
                 page.loadData();
                 Button save = field<Button>(page, "btnSave");
                 field<TextBox>(page, "txtEmployeeNid").Text = "310010012345";

@@ -89,8 +89,12 @@ namespace swc_gui
 
         private void tabMain_Selected(object sender, TabControlEventArgs e)
         {
+            showCurrentUnit();
             if (e.TabPage == tabUnit)
+            {
+                loadUnits();
                 return;
+            }
 
             if (Program.Current_Unit == null)
             {
@@ -101,6 +105,10 @@ namespace swc_gui
 
             if (e.TabPage == tabEmployee)
                 ucEmployee.loadData();
+            else if (e.TabPage == tabConfig)
+                ucConfig.loadData();
+            else if (e.TabPage == tabOfflineReg)
+                ucOfflineReg.loadData();
         }
 
         private void btnClose_Click(object sender, EventArgs e)
@@ -122,6 +130,10 @@ namespace swc_gui
         private Button btnDeleteUnit;
         private TabPage tabEmployee;
         private ucEmployeeInformation ucEmployee;
+        private TabPage tabConfig;
+        private ucUnitConfig ucConfig;
+        private TabPage tabOfflineReg;
+        private ucOfflineRegInfo ucOfflineReg;
 
         protected override void Dispose(bool disposing)
         {
@@ -147,11 +159,17 @@ namespace swc_gui
             this.btnDeleteUnit = new Button();
             this.tabEmployee = new TabPage();
             this.ucEmployee = new ucEmployeeInformation();
+            this.tabConfig = new TabPage();
+            this.ucConfig = new ucUnitConfig();
+            this.tabOfflineReg = new TabPage();
+            this.ucOfflineReg = new ucOfflineRegInfo();
             this.pnlHeader.SuspendLayout();
             this.tabMain.SuspendLayout();
             this.tabUnit.SuspendLayout();
             ((ISupportInitialize)(this.gridUnit)).BeginInit();
             this.tabEmployee.SuspendLayout();
+            this.tabConfig.SuspendLayout();
+            this.tabOfflineReg.SuspendLayout();
             this.SuspendLayout();
             // 
             // pnlHeader
@@ -204,6 +222,8 @@ namespace swc_gui
             this.tabMain.Anchor = ((AnchorStyles)((((AnchorStyles.Top | AnchorStyles.Bottom) | AnchorStyles.Left) | AnchorStyles.Right)));
             this.tabMain.Controls.Add(this.tabUnit);
             this.tabMain.Controls.Add(this.tabEmployee);
+            this.tabMain.Controls.Add(this.tabConfig);
+            this.tabMain.Controls.Add(this.tabOfflineReg);
             this.tabMain.Font = new Font("Tahoma", 9.75F, FontStyle.Regular, GraphicsUnit.Point, ((byte)(222)));
             this.tabMain.Location = new Point(0, 42);
             this.tabMain.Name = "tabMain";
@@ -310,6 +330,40 @@ namespace swc_gui
             this.ucEmployee.Size = new Size(836, 570);
             this.ucEmployee.TabIndex = 0;
             // 
+            // tabConfig
+            // 
+            this.tabConfig.Controls.Add(this.ucConfig);
+            this.tabConfig.Location = new Point(140, 4);
+            this.tabConfig.Name = "tabConfig";
+            this.tabConfig.Size = new Size(836, 570);
+            this.tabConfig.TabIndex = 2;
+            this.tabConfig.Text = "ตั้งค่า";
+            // 
+            // ucConfig
+            // 
+            this.ucConfig.Dock = DockStyle.Fill;
+            this.ucConfig.Location = new Point(0, 0);
+            this.ucConfig.Name = "ucConfig";
+            this.ucConfig.Size = new Size(836, 570);
+            this.ucConfig.TabIndex = 0;
+            // 
+            // tabOfflineReg
+            // 
+            this.tabOfflineReg.Controls.Add(this.ucOfflineReg);
+            this.tabOfflineReg.Location = new Point(140, 4);
+            this.tabOfflineReg.Name = "tabOfflineReg";
+            this.tabOfflineReg.Size = new Size(836, 570);
+            this.tabOfflineReg.TabIndex = 3;
+            this.tabOfflineReg.Text = "ข้อมูลลงทะเบียน";
+            // 
+            // ucOfflineReg
+            // 
+            this.ucOfflineReg.Dock = DockStyle.Fill;
+            this.ucOfflineReg.Location = new Point(0, 0);
+            this.ucOfflineReg.Name = "ucOfflineReg";
+            this.ucOfflineReg.Size = new Size(836, 570);
+            this.ucOfflineReg.TabIndex = 0;
+            // 
             // frmUnit
             // 
             this.AutoScaleDimensions = new SizeF(6F, 13F);
@@ -328,6 +382,8 @@ namespace swc_gui
             this.tabUnit.ResumeLayout(false);
             ((ISupportInitialize)(this.gridUnit)).EndInit();
             this.tabEmployee.ResumeLayout(false);
+            this.tabConfig.ResumeLayout(false);
+            this.tabOfflineReg.ResumeLayout(false);
             this.ResumeLayout(false);
         }
     }
