@@ -109,6 +109,8 @@ namespace swc_gui
                 ucConfig.loadData();
             else if (e.TabPage == tabOfflineReg)
                 ucOfflineReg.loadData();
+            else if (e.TabPage == tabSignature)
+                ucSignature.loadData();
         }
 
         private void btnClose_Click(object sender, EventArgs e)
@@ -134,6 +136,8 @@ namespace swc_gui
         private ucUnitConfig ucConfig;
         private TabPage tabOfflineReg;
         private ucOfflineRegInfo ucOfflineReg;
+        private TabPage tabSignature;
+        private ucSignature ucSignature;
 
         protected override void Dispose(bool disposing)
         {
@@ -163,6 +167,8 @@ namespace swc_gui
             this.ucConfig = new ucUnitConfig();
             this.tabOfflineReg = new TabPage();
             this.ucOfflineReg = new ucOfflineRegInfo();
+            this.tabSignature = new TabPage();
+            this.ucSignature = new ucSignature();
             this.pnlHeader.SuspendLayout();
             this.tabMain.SuspendLayout();
             this.tabUnit.SuspendLayout();
@@ -170,6 +176,7 @@ namespace swc_gui
             this.tabEmployee.SuspendLayout();
             this.tabConfig.SuspendLayout();
             this.tabOfflineReg.SuspendLayout();
+            this.tabSignature.SuspendLayout();
             this.SuspendLayout();
             // 
             // pnlHeader
@@ -224,6 +231,7 @@ namespace swc_gui
             this.tabMain.Controls.Add(this.tabEmployee);
             this.tabMain.Controls.Add(this.tabConfig);
             this.tabMain.Controls.Add(this.tabOfflineReg);
+            this.tabMain.Controls.Add(this.tabSignature);
             this.tabMain.Font = new Font("Tahoma", 9.75F, FontStyle.Regular, GraphicsUnit.Point, ((byte)(222)));
             this.tabMain.Location = new Point(0, 42);
             this.tabMain.Name = "tabMain";
@@ -364,6 +372,23 @@ namespace swc_gui
             this.ucOfflineReg.Size = new Size(836, 570);
             this.ucOfflineReg.TabIndex = 0;
             // 
+            // tabSignature
+            // 
+            this.tabSignature.Controls.Add(this.ucSignature);
+            this.tabSignature.Location = new Point(140, 4);
+            this.tabSignature.Name = "tabSignature";
+            this.tabSignature.Size = new Size(836, 570);
+            this.tabSignature.TabIndex = 4;
+            this.tabSignature.Text = "ผู้ลงนาม";
+            // 
+            // ucSignature
+            // 
+            this.ucSignature.Dock = DockStyle.Fill;
+            this.ucSignature.Location = new Point(0, 0);
+            this.ucSignature.Name = "ucSignature";
+            this.ucSignature.Size = new Size(836, 570);
+            this.ucSignature.TabIndex = 0;
+            // 
             // frmUnit
             // 
             this.AutoScaleDimensions = new SizeF(6F, 13F);
@@ -384,6 +409,7 @@ namespace swc_gui
             this.tabEmployee.ResumeLayout(false);
             this.tabConfig.ResumeLayout(false);
             this.tabOfflineReg.ResumeLayout(false);
+            this.tabSignature.ResumeLayout(false);
             this.ResumeLayout(false);
         }
     }
