@@ -97,6 +97,7 @@ namespace swc_tests
                 form.Show();
                 TabControl tabs = field<TabControl>(form, "tabMain");
                 Assert.Single(answer(DialogResult.OK, () => tabs.SelectedTab = field<TabPage>(form, "tabEmployee")));
+                Application.DoEvents();
                 Assert.Same(field<TabPage>(form, "tabUnit"), tabs.SelectedTab);
             }
         }

@@ -10,7 +10,8 @@ namespace swc_gui
 {
     /// <summary>
     /// Main window: borderless like frmNidWhld, its header showing the current unit, and one page
-    /// of the tab control for each job. Every page but Units works on Program.Current_Unit.
+    /// of the tab control for each job. Every page but Units and Update works on
+    /// Program.Current_Unit.
     /// </summary>
     public class frmUnit : Form
     {
@@ -95,11 +96,14 @@ namespace swc_gui
                 loadUnits();
                 return;
             }
+            if (e.TabPage == tabUpdate)
+                return;
 
             if (Program.Current_Unit == null)
             {
                 MessageBoxCus.msgWarning("กรุณาเลือกหน่วยงานก่อน");
-                tabMain.SelectedTab = tabUnit;
+                // Posted, so that the selection under way ends before Units is selected.
+                BeginInvoke(new MethodInvoker(() => tabMain.SelectedTab = tabUnit));
                 return;
             }
 
@@ -138,6 +142,8 @@ namespace swc_gui
         private ucOfflineRegInfo ucOfflineReg;
         private TabPage tabSignature;
         private ucSignature ucSignature;
+        private TabPage tabUpdate;
+        private ucUpdateData ucUpdate;
 
         protected override void Dispose(bool disposing)
         {
@@ -169,6 +175,8 @@ namespace swc_gui
             this.ucOfflineReg = new ucOfflineRegInfo();
             this.tabSignature = new TabPage();
             this.ucSignature = new ucSignature();
+            this.tabUpdate = new TabPage();
+            this.ucUpdate = new ucUpdateData();
             this.pnlHeader.SuspendLayout();
             this.tabMain.SuspendLayout();
             this.tabUnit.SuspendLayout();
@@ -177,6 +185,7 @@ namespace swc_gui
             this.tabConfig.SuspendLayout();
             this.tabOfflineReg.SuspendLayout();
             this.tabSignature.SuspendLayout();
+            this.tabUpdate.SuspendLayout();
             this.SuspendLayout();
             // 
             // pnlHeader
@@ -232,6 +241,7 @@ namespace swc_gui
             this.tabMain.Controls.Add(this.tabConfig);
             this.tabMain.Controls.Add(this.tabOfflineReg);
             this.tabMain.Controls.Add(this.tabSignature);
+            this.tabMain.Controls.Add(this.tabUpdate);
             this.tabMain.Font = new Font("Tahoma", 9.75F, FontStyle.Regular, GraphicsUnit.Point, ((byte)(222)));
             this.tabMain.Location = new Point(0, 42);
             this.tabMain.Name = "tabMain";
@@ -389,6 +399,23 @@ namespace swc_gui
             this.ucSignature.Size = new Size(836, 570);
             this.ucSignature.TabIndex = 0;
             // 
+            // tabUpdate
+            // 
+            this.tabUpdate.Controls.Add(this.ucUpdate);
+            this.tabUpdate.Location = new Point(140, 4);
+            this.tabUpdate.Name = "tabUpdate";
+            this.tabUpdate.Size = new Size(836, 570);
+            this.tabUpdate.TabIndex = 5;
+            this.tabUpdate.Text = "ปรับปรุงข้อมูล";
+            // 
+            // ucUpdate
+            // 
+            this.ucUpdate.Dock = DockStyle.Fill;
+            this.ucUpdate.Location = new Point(0, 0);
+            this.ucUpdate.Name = "ucUpdate";
+            this.ucUpdate.Size = new Size(836, 570);
+            this.ucUpdate.TabIndex = 0;
+            // 
             // frmUnit
             // 
             this.AutoScaleDimensions = new SizeF(6F, 13F);
@@ -410,6 +437,7 @@ namespace swc_gui
             this.tabConfig.ResumeLayout(false);
             this.tabOfflineReg.ResumeLayout(false);
             this.tabSignature.ResumeLayout(false);
+            this.tabUpdate.ResumeLayout(false);
             this.ResumeLayout(false);
         }
     }

@@ -16,7 +16,11 @@ namespace CustomProgressBar
         {
             Rectangle rec = ClientRectangle;
             Graphics g = e.Graphics;
-            ProgressBarRenderer.DrawHorizontalBar(g, rec);
+            // Without visual styles, as under Mono, the renderer throws; the bar is then drawn plainly.
+            if (ProgressBarRenderer.IsSupported)
+                ProgressBarRenderer.DrawHorizontalBar(g, rec);
+            else
+                g.DrawRectangle(Pens.DarkGray, rec.X, rec.Y, rec.Width - 1, rec.Height - 1);
             // Shrink by 3 pixels per side so the chunks sit inside the bar's border.
             rec.Inflate(-3, -3);
             if(this.Value > 0)
@@ -24,7 +28,10 @@ namespace CustomProgressBar
                 // Fill width scales the inset rectangle by Value/Maximum; with Maximum 100, Value
                 // 40 and an inner width of 194, the chunk is Math.Round(77.6) = 78 pixels wide.
                 Rectangle rec2 = new Rectangle(rec.X, rec.Y, (int)Math.Round(((float)Value / Maximum) * rec.Width), rec.Height);
-                ProgressBarRenderer.DrawHorizontalChunks(g, rec2);
+                if (ProgressBarRenderer.IsSupported)
+                    ProgressBarRenderer.DrawHorizontalChunks(g, rec2);
+                else
+                    g.FillRectangle(new SolidBrush(Color.FromArgb(98, 190, 187)), rec2);
             }
             string text = DisplayStyle == ProgressBarDisplayText.Percentage ? Value.ToString() + " %" : this.CustomText;
             using (Font fnt = new Font("Century Gothic",10,FontStyle.Bold))
