@@ -70,9 +70,10 @@ namespace swc_tests
         }
 
         /// <summary>
-        /// Runs the action, answering every RJMessageBox it opens with the result; returns their texts.
+        /// Runs the action, answering every RJMessageBox it opens with the result, after fill has
+        /// seen the box; returns their texts.
         /// </summary>
-        protected static List<string> answer(DialogResult result, Action action)
+        protected static List<string> answer(DialogResult result, Action action, Action<RJMessageBox> fill = null)
         {
             List<string> shown = new List<string>();
             using (Timer timer = new Timer { Interval = 50 })
@@ -82,6 +83,8 @@ namespace swc_tests
                     foreach (RJMessageBox box in Application.OpenForms.OfType<RJMessageBox>().Where(f => f.Visible && f.DialogResult == DialogResult.None).ToList())
                     {
                         shown.Add(field<Label>(box, "lblText").Text);
+                        if (fill != null)
+                            fill(box);
                         box.DialogResult = result;
                     }
                 };

@@ -8,6 +8,7 @@ using System.Windows.Forms;
 using dranolix;
 using swc_gui;
 using swc_gui.Enterprize;
+using swc_gui.JalmeTix;
 using swc_gui.Util;
 using Xunit;
 using zenrevel;
@@ -90,6 +91,38 @@ namespace swc_tests
         }
 
         [Fact]
+        public void UnitsPageAddsRefusesAnEmptyOrTakenNameAndDeletes()
+        {
+            using (frmUnit form = new frmUnit())
+            {
+                form.Show();
+                Button add = field<Button>(form, "btnAddUnit");
+                Assert.Equal(2, answer(DialogResult.OK, add.PerformClick).Count);
+                Assert.Empty(Program.unitDao.getAllUnit());
+
+                Action<RJMessageBox> fill = box =>
+                {
+                    if (box is frm2InputBox)
+                    {
+                        field<TextBox>(box, "txtValue1").Text = "หน่วยงาน ก";
+                        field<TextBox>(box, "txtValue2").Text = "/tmp/rd";
+                    }
+                };
+                Assert.Single(answer(DialogResult.OK, add.PerformClick, fill));
+                UnitModel unit = Assert.Single(Program.unitDao.getAllUnit());
+                Assert.Equal("-Xms256m -Xmx1g", Program.unitDao.getUnit(unit.unitId).data.vmOptions);
+                Assert.Equal(2, answer(DialogResult.OK, add.PerformClick, fill).Count);
+                Assert.Single(Program.unitDao.getAllUnit());
+
+                DataGridView grid = field<DataGridView>(form, "gridUnit");
+                raise(grid, "OnCellClick", new DataGridViewCellEventArgs(1, 0));
+                answer(DialogResult.Yes, field<Button>(form, "btnDeleteUnit").PerformClick);
+                Assert.Empty(Program.unitDao.getAllUnit());
+                Assert.Null(Program.Current_Unit);
+            }
+        }
+
+        [Fact]
         public void PagesWithoutAChosenUnitWarnAndGoBackToUnits()
         {
             using (frmUnit form = new frmUnit())
@@ -100,20 +133,6 @@ namespace swc_tests
                 Application.DoEvents();
                 Assert.Same(field<TabPage>(form, "tabUnit"), tabs.SelectedTab);
             }
-        }
-
-        [Fact]
-        public void UnitDaoCreatesConfiguresAndDeletesAUnit()
-        {
-            UnitModel unit = unitWithSender();
-            Assert.Equal("N", unit.data.useSystemProxies);
-            Assert.Equal("-Xms256m -Xmx1g", unit.data.vmOptions);
-            Assert.Equal("", unit.offlineRegInfo.regRefNo);
-            Assert.Throws<Exception>(() => Program.unitDao.create(new UnitModel { unitName = "หน่วยงาน ก" }));
-
-            Program.unitDao.delete(unit.unitId);
-            Assert.Null(Program.unitDao.getUnit(unit.unitId));
-            Assert.Empty(Program.unitDao.getAllUnit());
         }
 
         [Fact]
