@@ -85,6 +85,8 @@ namespace rdservice_stub
         {
             string[] path = request.Url.AbsolutePath.Trim('/').Split('/').Select(Uri.UnescapeDataString).ToArray();
             string route = string.Join("/", path.Take(3));
+            if (route == "" && request.HttpMethod == "GET")
+                return "RD web service stand-in";
             if (route == "rest/home")
                 return "OK";
             if (route == "rest/swcguiservice/getwebservicehome")
