@@ -1,5 +1,6 @@
 using System;
 using System.Data;
+using System.Drawing;
 using System.Linq;
 using System.Diagnostics;
 using System.IO;
@@ -123,6 +124,15 @@ namespace swc_tests
         }
 
         [Fact]
+        public void MainWindowTabStripPaintsWithoutPages()
+        {
+            Control strip = (Control)Activator.CreateInstance(typeof(frmUnit).Assembly.GetType("swc_gui.DotNetBarTabControl"));
+            using (Bitmap bitmap = new Bitmap(strip.Width, strip.Height))
+            using (Graphics graphics = Graphics.FromImage(bitmap))
+                raise(strip, "OnPaint", new PaintEventArgs(graphics, strip.ClientRectangle));
+        }
+
+        [Fact]
         public void PagesWithoutAChosenUnitWarnAndGoBackToUnits()
         {
             using (frmUnit form = new frmUnit())
@@ -151,6 +161,10 @@ namespace swc_tests
                     DataGridView grid = field<DataGridView>(picker, "dataGridView1");
                     grid.Rows[0].Selected = true;
                     raise(grid, "OnClick", EventArgs.Empty);
+                    Assert.True(picker.Visible, "a header click picked the selected row");
+                    Assert.Equal("", field<TextBox>(page, "txtEmployeeNid").Text);
+
+                    raise(grid, "OnCellClick", new DataGridViewCellEventArgs(0, 0));
                     Assert.False(picker.Visible);
                 }
                 Assert.Equal("3100100123456", field<TextBox>(page, "txtEmployeeNid").Text);

@@ -39,10 +39,10 @@ namespace swc_gui
             Graphics g = Graphics.FromImage(bt);
 
             //To change background color of Controller.
-            if (!DesignMode)
+            if (!DesignMode && this.TabCount > 0)
             {
-                // Skipped in the designer. Each paint gives the selected page the same colour as
-                // the strip so the page and its tab blend together.
+                // Skipped in the designer and while there are no pages. Each paint gives the
+                // selected page the same colour as the strip so the page and its tab blend together.
                 this.SelectedTab.BackColor = Color.FromArgb(246, 248, 252);
             }
 

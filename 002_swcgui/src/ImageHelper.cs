@@ -111,6 +111,8 @@ namespace swc_gui
 
                 // Fill the byte[] for the thumbnail from the new MemoryStream.  
                 ReturnedThumbnail = NewMemoryStream.ToArray();
+                startBitmap.Dispose();
+                newBitmap.Dispose();
 
             }
             return ReturnedThumbnail;
@@ -138,9 +140,9 @@ namespace swc_gui
 
         /// <summary>
         /// Re-encodes the image in its original format at 100%, 95%, 90% and so on of the original
-        /// size until the result is 50000 bytes or less. Every pass scales from the original image,
-        /// not from the previous pass. Input already at or under the limit is returned unchanged,
-        /// without being decoded again.
+        /// size until the result is 50000 bytes or less, down to 5%, whose result is returned even
+        /// if it is larger. Every pass scales from the original image, not from the previous pass.
+        /// Input already at or under the limit is returned unchanged, without being decoded again.
         /// </summary>
         public static Byte[] Resize2Max50Kbytes(Byte[] byteImageIn)
         {
@@ -149,16 +151,17 @@ namespace swc_gui
             
 
            
-            MemoryStream inms = new MemoryStream(byteImageIn);
+            using (MemoryStream inms = new MemoryStream(byteImageIn))
             // Convert byte[] to Image
 
-            Image img = Image.FromStream(inms);
-            while (returnByteImage.Length > 50000)//each image with size 50k bytes
+            using (Image img = Image.FromStream(inms))
+            while (returnByteImage.Length > 50000 && per > 0.01)//each image with size 50k bytes
             {
                 Bitmap objBitmap = new Bitmap(img, new Size((int)(img.Width * per), (int)(img.Height * per)));
 
                 MemoryStream ms = new MemoryStream();
                 objBitmap.Save(ms, img.RawFormat);
+                objBitmap.Dispose();
                 returnByteImage = ms.ToArray();
                 ms.Dispose();
                 ms.Close();

@@ -33,7 +33,7 @@ namespace CustomProgressBar
                 else
                     g.FillRectangle(new SolidBrush(Color.FromArgb(98, 190, 187)), rec2);
             }
-            string text = DisplayStyle == ProgressBarDisplayText.Percentage ? Value.ToString() + " %" : this.CustomText;
+            string text = DisplayStyle == ProgressBarDisplayText.Percentage ? Math.Round(100f * Value / Maximum).ToString() + " %" : this.CustomText;
             using (Font fnt = new Font("Century Gothic",10,FontStyle.Bold))
             {
                 SizeF len = g.MeasureString(text, fnt);
