@@ -2,7 +2,10 @@ using System;
 using System.Data;
 using System.Data.SQLite;
 using System.IO;
+using System.Linq;
 using System.Text;
+using log4net;
+using log4net.Appender;
 using solmetix;
 using Xunit;
 using zenrevel;
@@ -127,6 +130,38 @@ namespace swc_tests
             DataTable dt = SQLiteHelper.Select(conn, "SELECT NAME FROM T WHERE ID = @ID", new SQLiteParameter("@ID", 7));
             Assert.Equal("ทดสอบ", Helper.obj2str(dt.Rows[0]["NAME"]));
             Assert.Throws<Exception>(() => SQLiteHelper.Select(conn, "SELECT * FROM MISSING"));
+        }
+
+        [Fact]
+        public void ConvertProcessStatusIsReadFromTheLogDbItWasWrittenTo()
+        {
+            string logDb = new DirectoryInfo(Path.GetDirectoryName(typeof(LogUtils).Assembly.Location) + "\\").Parent.FullName + "\\log.db";
+            SQLiteHelper.Execute("Data Source=" + logDb + ";Version=3;", "CREATE TABLE IF NOT EXISTS FILE (FILENAME text, FILEPARTNAME text, FILESIGN text, FILESIZE text, FILESTATUS text)");
+            string start = Directory.GetCurrentDirectory();
+            Directory.SetCurrentDirectory(folder);
+            try
+            {
+                LogUtils.InsertConvertProcess("PND1_0105551234567_000000_2569_06_00.txt", "S");
+                LogUtils.InsertConvertProcess("PND1_0105551234567_000000_2569_06_00.txt", "F");
+                Assert.Equal("F", LogUtils.getFileStatus("PND1_0105551234567_000000_2569_06_00.txt"));
+                Assert.Equal("1", LogUtils.getFile("PND1", "0105551234567", "000000", "2569", "06", "00", "1"));
+            }
+            finally
+            {
+                Directory.SetCurrentDirectory(start);
+                SQLiteConnection.ClearAllPools();
+                File.Delete(logDb);
+            }
+        }
+
+        [Fact]
+        public void LoggingKeepsNoEventsInMemory()
+        {
+            LoggerConvert.Info("convert");
+            Logger.Info("program");
+            MemoryAppender[] memories = LogManager.GetRepository().GetAppenders().OfType<MemoryAppender>().ToArray();
+            Assert.NotEmpty(memories);
+            Assert.All(memories, memory => Assert.Empty(memory.GetEvents()));
         }
     }
 }

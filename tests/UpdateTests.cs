@@ -1,3 +1,6 @@
+using System.Net;
+using System.Text;
+using System.Threading.Tasks;
 using System.Windows.Forms;
 using dranolix;
 using swc_gui;
@@ -60,6 +63,32 @@ namespace swc_tests
                 Assert.Equal("WS001", service.getTalrotoNidData("3100100123452", "1", "000000").errorCode);
                 Assert.Equal("บริษัท ตัวอย่าง จำกัด", service.getRegisterInfo("REG0001", "swcuser", "swcpass").deptName);
                 Assert.Equal("WS003", service.getRegisterInfo("REG0001", "swcuser", "wrong").errorCode);
+            }
+        }
+
+        [Fact]
+        public void CallWebServiceListsGiveAnErrorModelForAnEmptyAnswer()
+        {
+            string home = "http://127.0.0.1:" + StubService.freePort();
+            using (HttpListener listener = new HttpListener())
+            {
+                listener.Prefixes.Add(home + "/");
+                listener.Start();
+                Task.Run(() =>
+                {
+                    while (listener.IsListening)
+                    {
+                        HttpListenerContext context = listener.GetContext();
+                        byte[] body = Encoding.UTF8.GetBytes(context.Request.Url.AbsolutePath.Contains("geturlservice") ? "{\"str\":\"/empty\"}" : "");
+                        context.Response.OutputStream.Write(body, 0, body.Length);
+                        context.Response.Close();
+                    }
+                });
+                CallWebService service = new CallWebService(new ResourcesFactory(StubService.writeConfig(folder, home)));
+                Assert.NotEmpty(service.getRDBTitle().errorMessage);
+                Assert.NotEmpty(service.getRDBMOI().errorMessage);
+                Assert.NotEmpty(service.getMOIPOSTCODE().errorMessage);
+                Assert.NotEmpty(service.getWHTCCodeByCondition("", "", "", "", "", "", "", "", "").errorMessage);
             }
         }
     }

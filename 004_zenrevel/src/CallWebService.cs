@@ -269,6 +269,9 @@ namespace zenrevel
             catch (Exception ex)
             {
                 Logger.Error(ex);
+                // An empty body deserializes to null.
+                if (model == null)
+                    model = new RDBTitleResModel();
                 model.errorMessage = ex.Message;
             }
             return model;
@@ -304,6 +307,9 @@ namespace zenrevel
             catch (Exception ex)
             {
                 Logger.Error(ex);
+                // An empty body deserializes to null.
+                if (model == null)
+                    model = new RDBMOIResModel();
                 model.errorMessage = ex.Message;
             }
             return model;
@@ -340,6 +346,9 @@ namespace zenrevel
             catch (Exception ex)
             {
                 Logger.Error(ex);
+                // An empty body deserializes to null.
+                if (model == null)
+                    model = new MOIPOSTCODEResModel();
                 model.errorMessage = ex.Message;
             }
             return model;
@@ -572,6 +581,9 @@ namespace zenrevel
             catch (Exception ex)
             {
                 Logger.Error(ex);
+                // An empty body deserializes to null.
+                if (model == null)
+                    model = new WHTCCodeModel();
                 model.errorMessage = ex.Message;
             }
             return model;

@@ -24,18 +24,17 @@ namespace zenrevel
             string strExcel;
             OleDbConnection cnn;
 
-            // File names ending in "x" after trimming and lowercasing use the ACE provider with
-            // the requested header mode. All others use Jet, whose string carries no HDR setting,
-            // so hasHeader has no effect there.
+            // File names ending in "x" after trimming and lowercasing use the ACE provider, all
+            // others Jet; both with the requested header mode.
             if (excelFile.TrimEnd().ToLower().EndsWith("x"))
             {
                 // Excel XML
-                strExcel = $"Provider=Microsoft.ACE.OLEDB.12.0;Data Source='{excelFile}';Extended Properties='Excel 12.0 Xml;HDR={HDR};'";
+                strExcel = $"Provider=Microsoft.ACE.OLEDB.12.0;Data Source=\"{excelFile}\";Extended Properties='Excel 12.0 Xml;HDR={HDR};'";
             }
             else
             {
                 //Excel 97~2003
-                strExcel = "provider=Microsoft.Jet.OLEDB.4.0;Data Source='" + excelFile + "';Extended Properties=Excel 8.0;";
+                strExcel = "provider=Microsoft.Jet.OLEDB.4.0;Data Source=\"" + excelFile + "\";Extended Properties='Excel 8.0;HDR=" + HDR + ";';";
             }
             using (cnn = new OleDbConnection(strExcel))
             {
@@ -132,20 +131,27 @@ namespace zenrevel
         /// <summary>
         /// formatVersion must be exactly 2.0 to get the HEADER and DETAIL tables from sheetName.
         /// Any other value returns the first sheet of the workbook, and sheetName is not used.
+        /// Returns null when a table cannot be read.
         /// </summary>
         public static DataSet PndToDataDataSet(string path, double formatVersion = 1, string sheetName = "DATA")
         {
             DataSet ds = new DataSet();
             if (formatVersion == 2.0)
             {
-                ds.Tables.Add(HeaderToDataTable(path, sheetName));
-                ds.Tables.Add(DetailToDataTable(path, sheetName));
+                DataTable header = HeaderToDataTable(path, sheetName);
+                DataTable detail = DetailToDataTable(path, sheetName);
+                if (header == null || detail == null)
+                    return null;
+                ds.Tables.Add(header);
+                ds.Tables.Add(detail);
             }
             else
             {
                 // Copy is needed because the table already belongs to the DataSet built by
                 // ToDataSet, and a DataTable can be in only one DataSet.
-                var table = ReadExcelFile(path).Copy();
+                var table = ReadExcelFile(path)?.Copy();
+                if (table == null)
+                    return null;
                 ds.Tables.Add(table);
             }
             return ds;
@@ -157,8 +163,8 @@ namespace zenrevel
         {
             DataTable dtHeader = new DataTable();
             using (var cnn = new OleDbConnection(excelFile.TrimEnd().ToLower().EndsWith("x") ?
-             $"Provider=Microsoft.ACE.OLEDB.12.0;Data Source='{excelFile}';Extended Properties='Excel 12.0 Xml;HDR=NO;'" :
-            "provider=Microsoft.Jet.OLEDB.4.0;Data Source='" + excelFile + "';Extended Properties=Excel 8.0;"))
+             $"Provider=Microsoft.ACE.OLEDB.12.0;Data Source=\"{excelFile}\";Extended Properties='Excel 12.0 Xml;HDR=NO;'" :
+            "provider=Microsoft.Jet.OLEDB.4.0;Data Source=\"" + excelFile + "\";Extended Properties='Excel 8.0;HDR=NO;';"))
             {
                 try
                 {
@@ -209,8 +215,8 @@ namespace zenrevel
         {
             DataTable dtDetail = new DataTable();
             using (var cnn = new OleDbConnection(excelFile.TrimEnd().ToLower().EndsWith("x") ?
-             $"Provider=Microsoft.ACE.OLEDB.12.0;Data Source='{excelFile}';Extended Properties='Excel 12.0 Xml;HDR=YES;'" :
-            "provider=Microsoft.Jet.OLEDB.4.0;Data Source='" + excelFile + "';Extended Properties=Excel 8.0;"))
+             $"Provider=Microsoft.ACE.OLEDB.12.0;Data Source=\"{excelFile}\";Extended Properties='Excel 12.0 Xml;HDR=YES;'" :
+            "provider=Microsoft.Jet.OLEDB.4.0;Data Source=\"" + excelFile + "\";Extended Properties=Excel 8.0;"))
             {
                 try
                 {

@@ -15,10 +15,12 @@ namespace zenrevel
         /// </summary>
         public static Encoding GetEncodingType(string filename)
         {
-            FileStream fs = new FileStream(filename, System.IO.FileMode.Open, System.IO.FileAccess.Read);
-            Encoding cdtype = FileUtil.GetType(fs);
-            fs.Close();
-            return cdtype;
+            using (FileStream fs = new FileStream(filename, System.IO.FileMode.Open, System.IO.FileAccess.Read))
+            {
+                Encoding cdtype = FileUtil.GetType(fs);
+                fs.Close();
+                return cdtype;
+            }
         }
         /// <summary>
         /// 通过给定的文件流，判断文件的编码类型
@@ -325,7 +327,7 @@ namespace zenrevel
 
             if (temp[0] == 0 && temp[1] == 0 && temp[2] == 0xFE && temp[3] == 0xFF)
             {
-                return Encoding.UTF32;
+                return new UTF32Encoding(true, true);
             }
 
             return null;

@@ -55,6 +55,8 @@ namespace zenrevel
 
                 Process = Process.Start(ProcessInfo);                
                 string res = Process.StandardError.ReadLine();
+                Process.WaitForExit();
+                Process.Dispose();
 
                 // Takes the third space-separated token of the first stderr line with quotes
                 // removed, so a first line shaped like 'java version "x_y"' yields x_y. A shorter
@@ -112,13 +114,14 @@ namespace zenrevel
             using (RegistryKey hlmKey = RegistryKey.OpenBaseKey(RegistryHive.LocalMachine, RegistryView.Registry64))
             {
                 string registry_key = @"SOFTWARE\Microsoft\Windows\CurrentVersion\Uninstall";
-                RegistryKey key = hlmKey.OpenSubKey(registry_key);
+                using (RegistryKey key = hlmKey.OpenSubKey(registry_key))
                 if (key != null)
                 {
                     // Returns the install location of the first uninstall entry whose display name
                     // contains the given text, matched case-sensitively.
                     foreach (RegistryKey subkey in key.GetSubKeyNames()
                                                       .Select(keyName => key.OpenSubKey(keyName)))
+                    using (subkey)
                     {
                         string name = subkey.GetValue("DisplayName") as string;
                         if (name != null && name.Contains(findByName))

@@ -29,9 +29,8 @@ namespace zenrevel
             string pathDB = dir.Parent.FullName + "\\log.db";
             string connectionString = @"Data Source=" + pathDB + ";Version=3;";
 
-                SQLiteConnection connLog = new SQLiteConnection(connectionString);
-
-
+            using (SQLiteConnection connLog = new SQLiteConnection(connectionString))
+            {
                 connLog.Open();
 
                 getErrorWarnMsg(errCode);
@@ -47,15 +46,17 @@ namespace zenrevel
                 // Positional insert, so it relies on LOG having exactly these four columns in this
                 // order.
                 string sql = "insert into LOG values(@date, @errCode, @message, @description)";
-                SQLiteCommand com = new SQLiteCommand(sql, connLog);
-                com.Parameters.AddWithValue("@date", date ?? string.Empty);
-                com.Parameters.AddWithValue("@errCode", errCode ?? string.Empty);
-                com.Parameters.AddWithValue("@message", message ?? string.Empty);
-                com.Parameters.AddWithValue("@description", description ?? string.Empty);
-                com.ExecuteNonQuery();
+                using (SQLiteCommand com = new SQLiteCommand(sql, connLog))
+                {
+                    com.Parameters.AddWithValue("@date", date ?? string.Empty);
+                    com.Parameters.AddWithValue("@errCode", errCode ?? string.Empty);
+                    com.Parameters.AddWithValue("@message", message ?? string.Empty);
+                    com.Parameters.AddWithValue("@description", description ?? string.Empty);
+                    com.ExecuteNonQuery();
+                }
 
                 connLog.Close();
-            
+            }
         }
         public static void InsertConvertProcess(string fileName, string status)
         {
@@ -72,21 +73,23 @@ namespace zenrevel
             string sql = "insert into FILE (FILENAME,FILESTATUS) values(@fileName, @status)";
             string connectionString = @"Data Source=" + pathDB + ";Version=3;";
 
-            SQLiteConnection connLog = new SQLiteConnection(connectionString);
-            SQLiteCommand comd = new SQLiteCommand(sqlDelete, connLog);
-            comd.Parameters.AddWithValue("@fileName", fileName ?? string.Empty);
+            using (SQLiteConnection connLog = new SQLiteConnection(connectionString))
+            using (SQLiteCommand comd = new SQLiteCommand(sqlDelete, connLog))
+            using (SQLiteCommand com = new SQLiteCommand(sql, connLog))
+            {
+                comd.Parameters.AddWithValue("@fileName", fileName ?? string.Empty);
 
-            // Deleting before inserting leaves at most one row per FILENAME, holding the newest
-            // status.
-            connLog.Open();
-            comd.ExecuteNonQuery();
+                // Deleting before inserting leaves at most one row per FILENAME, holding the newest
+                // status.
+                connLog.Open();
+                comd.ExecuteNonQuery();
 
-            SQLiteCommand com = new SQLiteCommand(sql, connLog);
-            com.Parameters.AddWithValue("@fileName", fileName ?? string.Empty);
-            com.Parameters.AddWithValue("@status", status ?? string.Empty);
-            com.ExecuteNonQuery();
+                com.Parameters.AddWithValue("@fileName", fileName ?? string.Empty);
+                com.Parameters.AddWithValue("@status", status ?? string.Empty);
+                com.ExecuteNonQuery();
 
-            connLog.Close();
+                connLog.Close();
+            }
             
         }
         /// <summary>
@@ -108,19 +111,21 @@ namespace zenrevel
             string msg = null;
             string connectionString = @"Data Source=" + pathDB + ";Version=3;";
 
-            SQLiteConnection connLog = new SQLiteConnection(connectionString);
-            SQLiteCommand com = new SQLiteCommand(sql, connLog);
-            com.Parameters.AddWithValue("@code", code ?? string.Empty);
-
-            connLog.Open();
-
-            SQLiteDataReader reader = com.ExecuteReader();
-            while (reader.Read())
+            using (SQLiteConnection connLog = new SQLiteConnection(connectionString))
+            using (SQLiteCommand com = new SQLiteCommand(sql, connLog))
             {
-                msg = reader["MESSAGE"].ToString();
-            }
+                com.Parameters.AddWithValue("@code", code ?? string.Empty);
 
-            connLog.Close();
+                connLog.Open();
+
+                using (SQLiteDataReader reader = com.ExecuteReader())
+                while (reader.Read())
+                {
+                    msg = reader["MESSAGE"].ToString();
+                }
+
+                connLog.Close();
+            }
             return msg;
         }
 
@@ -129,25 +134,26 @@ namespace zenrevel
             string sql = "SELECT COUNT(*) as ROWS FROM File WHERE FILENAME like @pattern";
             string data = null;
 
-            // Relative to the working directory, so this reaches the same log.db as InsertLog only
-            // when the working directory is the assembly folder.
-            string connectionString = @"Data Source=..\log.db;Version=3;";
+            // The same log.db as InsertConvertProcess, in the parent of the assembly folder.
+            string connectionString = @"Data Source=" + new DirectoryInfo(Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location) + "\\").Parent.FullName + "\\log.db;Version=3;";
 
-            SQLiteConnection sqliteConn = new SQLiteConnection(connectionString);
-            SQLiteCommand com = new SQLiteCommand(sql, sqliteConn);
-            // In LIKE, each underscore also matches any single character, and % matches the rest.
-            // ("P1","N","0","Y","1","T") gives "P1_N_0_Y_1_T%". Null parts concatenate as empty.
-            com.Parameters.AddWithValue("@pattern", formCode + "_" + nid + "_" + branchNo + "_" + year + "_" + period + "_" + formType + "%");
-
-            sqliteConn.Open();
-
-            SQLiteDataReader reader = com.ExecuteReader();
-            while (reader.Read())
+            using (SQLiteConnection sqliteConn = new SQLiteConnection(connectionString))
+            using (SQLiteCommand com = new SQLiteCommand(sql, sqliteConn))
             {
-                data = reader["ROWS"].ToString();
-            }
+                // In LIKE, each underscore also matches any single character, and % matches the rest.
+                // ("P1","N","0","Y","1","T") gives "P1_N_0_Y_1_T%". Null parts concatenate as empty.
+                com.Parameters.AddWithValue("@pattern", formCode + "_" + nid + "_" + branchNo + "_" + year + "_" + period + "_" + formType + "%");
 
-            sqliteConn.Close();
+                sqliteConn.Open();
+
+                using (SQLiteDataReader reader = com.ExecuteReader())
+                while (reader.Read())
+                {
+                    data = reader["ROWS"].ToString();
+                }
+
+                sqliteConn.Close();
+            }
             return data;
         }
         public static String getFileStatus(string FileName)
@@ -157,21 +163,24 @@ namespace zenrevel
 
             string sql = "select FILESTATUS FROM FILE  WHERE FILENAME = @fileName";
 
-            string connectionString = @"Data Source=..\log.db;Version=3;";
+            // The same log.db as InsertConvertProcess, in the parent of the assembly folder.
+            string connectionString = @"Data Source=" + new DirectoryInfo(Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location) + "\\").Parent.FullName + "\\log.db;Version=3;";
 
-            SQLiteConnection sqliteConn = new SQLiteConnection(connectionString);
-            SQLiteCommand com = new SQLiteCommand(sql, sqliteConn);
-            com.Parameters.AddWithValue("@fileName", FileName ?? string.Empty);
-
-            sqliteConn.Open();
-
-            SQLiteDataReader reader = com.ExecuteReader();
-            while (reader.Read())
+            using (SQLiteConnection sqliteConn = new SQLiteConnection(connectionString))
+            using (SQLiteCommand com = new SQLiteCommand(sql, sqliteConn))
             {
-                status = reader["FILESTATUS"].ToString();
-            }
+                com.Parameters.AddWithValue("@fileName", FileName ?? string.Empty);
 
-            sqliteConn.Close();
+                sqliteConn.Open();
+
+                using (SQLiteDataReader reader = com.ExecuteReader())
+                while (reader.Read())
+                {
+                    status = reader["FILESTATUS"].ToString();
+                }
+
+                sqliteConn.Close();
+            }
 
             return status;
 

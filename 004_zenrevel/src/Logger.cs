@@ -63,10 +63,13 @@ namespace zenrevel
             hier.Configured = true;
 
             MemoryAppender memory = new MemoryAppender();
+            // Nothing reads its events, so it takes none; else it would keep every event for the
+            // life of the process.
+            memory.Threshold = Level.Off;
             memory.ActivateOptions();
             hier.Root.AddAppender(memory);
-            // Adds a console appender to the same root, so messages go to the file, memory and
-            // console appenders.
+            // Adds a console appender to the same root, so messages go to the file and console
+            // appenders.
             BasicConfigurator.Configure((ILoggerRepository)hier);
 
             // The console appender is expected to exist because BasicConfigurator adds one above;

@@ -71,6 +71,9 @@ namespace zenrevel
             hierarchy.Root.Level = log4net.Core.Level.All;
             hierarchy.Configured = true;
             MemoryAppender memAppender = new MemoryAppender();
+            // Nothing reads its events, so it takes none; else it would keep every event for the
+            // life of the process.
+            memAppender.Threshold = log4net.Core.Level.Off;
             memAppender.ActivateOptions();
             hierarchy.Root.AddAppender(memAppender);
             // BasicConfigurator also attaches a ConsoleAppender to the root, and the next two
