@@ -22,11 +22,6 @@ namespace zenrevel
         #region "private variable"
         private ResourcesFactory resource;
         private string fileName { set; get; }
-        /// <summary>
-        /// The value is cast from a number so that the TLS 1.3 flag can be used where the enum has
-        /// no named member for it.
-        /// </summary>
-        private const SecurityProtocolType SecurityProtocolTls13 = (SecurityProtocolType)12288;
         #endregion
         #region "field"
         /// <summary>
@@ -856,7 +851,7 @@ namespace zenrevel
                 // If the runtime rejects the TLS 1.3 value, the setter throws
                 // NotSupportedException and the fallback sets TLS 1.2 alone. The returned string
                 // is the version requested, not the one negotiated.
-                ServicePointManager.SecurityProtocol = SecurityProtocolTls13 | SecurityProtocolType.Tls12;
+                ServicePointManager.SecurityProtocol = SecurityProtocolType.Tls13 | SecurityProtocolType.Tls12;
                 protocolVersion = "1.3";
             }
             catch (NotSupportedException exc)
