@@ -89,22 +89,19 @@ namespace swc_gui
                 if (startBitmap.Height > startBitmap.Width)
                 {
                     newHeight = LargestSide;
-                    HW_ratio = (double)((double)LargestSide / (double)startBitmap.Height);
-                    newWidth = (int)(HW_ratio * (double)startBitmap.Width);
+                    HW_ratio = (double)LargestSide / startBitmap.Height;
+                    newWidth = (int)(HW_ratio * startBitmap.Width);
                 }
                 else
                 {
                     newWidth = LargestSide;
-                    HW_ratio = (double)((double)LargestSide / (double)startBitmap.Width);
-                    newHeight = (int)(HW_ratio * (double)startBitmap.Height);
+                    HW_ratio = (double)LargestSide / startBitmap.Width;
+                    newHeight = (int)(HW_ratio * startBitmap.Height);
                 }
 
-                // create a new Bitmap with dimensions for the thumbnail.  
-                Bitmap newBitmap = new Bitmap(newWidth, newHeight);
-
-                // Copy the image from the START Bitmap into the NEW Bitmap.  
-                // This will create a thumnail size of the same image.  
-                newBitmap = ResizeImage(startBitmap, newWidth, newHeight);
+                // Copy the image from the START Bitmap into a new Bitmap with the dimensions for
+                // the thumbnail. This will create a thumnail size of the same image.  
+                Bitmap newBitmap = ResizeImage(startBitmap, newWidth, newHeight);
 
                 // Save this image to the specified stream in the specified format.  
                 newBitmap.Save(NewMemoryStream, ImageFormat.Jpeg);

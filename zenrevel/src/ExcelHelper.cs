@@ -119,8 +119,7 @@ namespace zenrevel
         {
             for (int i = dt.Rows.Count - 1; i >= 0; i--)
             {
-                var obj_1 = dt.Rows[i][1];
-                if (obj_1 == System.DBNull.Value)
+                if (dt.Rows[i][1] == System.DBNull.Value)
                     dt.Rows[i].Delete();
             }
             dt.AcceptChanges();

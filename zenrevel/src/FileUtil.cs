@@ -29,9 +29,6 @@ namespace zenrevel
         /// <returns>文件的编码类型</returns>
         public static System.Text.Encoding GetType(FileStream fs)
         {
-            byte[] Unicode = new byte[] { 0xFF, 0xFE, 0x41 };
-            byte[] UnicodeBIG = new byte[] { 0xFE, 0xFF, 0x00 };
-            byte[] UTF8 = new byte[] { 0xEF, 0xBB, 0xBF }; //带BOM 
             Encoding reVal = Encoding.Default;
             BinaryReader r = new BinaryReader(fs, System.Text.Encoding.Default);
             int i;
@@ -65,7 +62,7 @@ namespace zenrevel
             int charByteCounter = 1; //计算当前正分析的字符应还有的字节数
             for (int i = 0; i < data.Length; i++)
             {
-                byte curByte = (byte)data[i]; //当前分析的字节.
+                byte curByte = data[i]; //当前分析的字节.
                 if (charByteCounter == 1)
                 {
                     if (curByte >= 0x80)
@@ -106,8 +103,6 @@ namespace zenrevel
         /// </summary>
         public static Encoding checkUTF8(string filename)
         {
-            TextEncodingDetect textEncodingDetect = new TextEncodingDetect();
-
             byte[] Testbyte = System.IO.File.ReadAllBytes(filename);
             TextEncodingDetect detectEncoding = new TextEncodingDetect();
             var encode = detectEncoding.DetectEncoding(Testbyte, Testbyte.Length);

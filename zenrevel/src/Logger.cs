@@ -7,7 +7,6 @@ using System.Reflection;
 using System.Linq;
 using System.IO;
 using System.Text;
-using log4net.Repository;
 using log4net.Repository.Hierarchy;
 using log4net.Core;
 using System.Collections.Generic;
@@ -70,7 +69,7 @@ namespace zenrevel
             hier.Root.AddAppender(memory);
             // Adds a console appender to the same root, so messages go to the file and console
             // appenders.
-            BasicConfigurator.Configure((ILoggerRepository)hier);
+            BasicConfigurator.Configure(hier);
 
             // The console appender is expected to exist because BasicConfigurator adds one above;
             // First throws if it does not.

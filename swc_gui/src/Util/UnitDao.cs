@@ -578,11 +578,10 @@ namespace swc_gui.Util
         /// </summary>
         public bool chkSignatureByID(int unitId, int signatureID)
         {
-            bool result = false;
-            String sss = string.Format("SELECT 'x' FROM SIGNATUREINFO WHERE UNIT_ID={0} AND SIGN_ID = {1}", unitId, signatureID);
-            DataTable dt = SQLiteHelper.Select(Program.logConnectionString, sss);
+            String sql = string.Format("SELECT 'x' FROM SIGNATUREINFO WHERE UNIT_ID={0} AND SIGN_ID = {1}", unitId, signatureID);
+            DataTable dt = SQLiteHelper.Select(Program.logConnectionString, sql);
 
-            return result = dt.Rows.Count > 0;
+            return dt.Rows.Count > 0;
         }
 
         /// <summary>
