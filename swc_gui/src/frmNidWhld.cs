@@ -72,10 +72,10 @@ namespace swc_gui
         }
 
         /// <summary>
-        /// Wired to the grid's CellClick, not a button. A click on a header, or one that leaves no
-        /// row selected, does nothing and keeps the dialog open.
+        /// A click on a header, or one that leaves no row selected, does nothing and keeps the
+        /// dialog open.
         /// </summary>
-        private void selectedRowsButton_Click(object sender, DataGridViewCellEventArgs e) {
+        private void dataGridView1_CellClick(object sender, DataGridViewCellEventArgs e) {
             int rowscount = dataGridView1.Rows.GetRowCount(DataGridViewElementStates.Selected);
             if (rowscount > 0 && e.RowIndex >= 0)
             {
@@ -154,7 +154,7 @@ namespace swc_gui
             this.dataGridView1.SelectionMode = DataGridViewSelectionMode.FullRowSelect;
             this.dataGridView1.Size = new Size(475, 344);
             this.dataGridView1.TabIndex = 2;
-            this.dataGridView1.CellClick += new DataGridViewCellEventHandler(this.selectedRowsButton_Click);
+            this.dataGridView1.CellClick += new DataGridViewCellEventHandler(this.dataGridView1_CellClick);
             // 
             // EMPLOYEE_NID
             // 

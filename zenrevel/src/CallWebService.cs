@@ -706,7 +706,7 @@ namespace zenrevel
                 {
                     using (Stream stream = webEx.Response.GetResponseStream())
                     {
-                        response = new StreamReader(stream, System.Text.ASCIIEncoding.GetEncoding("utf-8")).ReadToEnd();
+                        response = new StreamReader(stream, Encoding.GetEncoding("utf-8")).ReadToEnd();
                     }
                 }
                 // The exception still propagates after the error body is read. The caller's own
@@ -788,7 +788,7 @@ namespace zenrevel
                 {
                     using (Stream stream = webEx.Response.GetResponseStream())
                     {
-                        response = new StreamReader(stream, System.Text.ASCIIEncoding.GetEncoding("utf-8")).ReadToEnd();
+                        response = new StreamReader(stream, Encoding.GetEncoding("utf-8")).ReadToEnd();
                     }
                 }
                 throw webEx;

@@ -33,19 +33,19 @@ namespace zenrevel
             BinaryReader r = new BinaryReader(fs, System.Text.Encoding.Default);
             int i;
             int.TryParse(fs.Length.ToString(), out i);
-            byte[] ss = r.ReadBytes(i);
+            byte[] bytes = r.ReadBytes(i);
             // UTF-8 is tested first, so a plain ASCII file, which is also valid UTF-8, reports
             // UTF8. A multi-byte sequence cut off at the end makes IsUTF8Bytes throw, and the
             // exception propagates.
-            if (FileUtil.IsUTF8Bytes(ss) || (ss[0] == 0xEF && ss[1] == 0xBB && ss[2] == 0xBF))
+            if (FileUtil.IsUTF8Bytes(bytes) || (bytes[0] == 0xEF && bytes[1] == 0xBB && bytes[2] == 0xBF))
             {
                 reVal = Encoding.UTF8;
             }
-            else if (ss[0] == 0xFE && ss[1] == 0xFF && ss[2] == 0x00)
+            else if (bytes[0] == 0xFE && bytes[1] == 0xFF && bytes[2] == 0x00)
             {
                 reVal = Encoding.BigEndianUnicode;
             }
-            else if (ss[0] == 0xFF && ss[1] == 0xFE && ss[2] == 0x41)
+            else if (bytes[0] == 0xFF && bytes[1] == 0xFE && bytes[2] == 0x41)
             {
                 reVal = Encoding.Unicode;
             }

@@ -33,30 +33,30 @@ namespace zenrevel
         public static string findJavaVersion(string pathJava) {
             string version = string.Empty;
             try {
-                ProcessStartInfo ProcessInfo = new ProcessStartInfo();
-                Process Process;
+                ProcessStartInfo processInfo = new ProcessStartInfo();
+                Process process;
 
                 if (!string.IsNullOrEmpty(pathJava))
                 {
                     if(!pathJava.EndsWith("\\")) {
                         pathJava += "\\";
                     }
-                    ProcessInfo.FileName = pathJava + "java.exe";
+                    processInfo.FileName = pathJava + "java.exe";
                 }
                 else
-                    ProcessInfo.FileName = "java.exe";
+                    processInfo.FileName = "java.exe";
                 // The runtime prints its version banner to standard error, not standard output,
                 // hence the stderr redirect below.
-                ProcessInfo.Arguments = " -version";
+                processInfo.Arguments = " -version";
         
-                ProcessInfo.RedirectStandardError = true;
-                ProcessInfo.UseShellExecute = false;
-                ProcessInfo.CreateNoWindow = true;
+                processInfo.RedirectStandardError = true;
+                processInfo.UseShellExecute = false;
+                processInfo.CreateNoWindow = true;
 
-                Process = Process.Start(ProcessInfo);                
-                string res = Process.StandardError.ReadLine();
-                Process.WaitForExit();
-                Process.Dispose();
+                process = Process.Start(processInfo);                
+                string res = process.StandardError.ReadLine();
+                process.WaitForExit();
+                process.Dispose();
 
                 // Takes the third space-separated token of the first stderr line with quotes
                 // removed, so a first line shaped like 'java version "x_y"' yields x_y. A shorter
@@ -69,9 +69,9 @@ namespace zenrevel
 
             // Only a version containing an underscore is reported, and only the part before the
             // first underscore; a version without one returns an empty string.
-            var aa = version.Split('_');
-            if(aa.Length > 1)
-                return aa.First();
+            var parts = version.Split('_');
+            if(parts.Length > 1)
+                return parts.First();
             return string.Empty;
         }
 

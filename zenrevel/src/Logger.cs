@@ -161,24 +161,24 @@ namespace zenrevel
 		/// </summary>
 		public static void Log(string msgCode, string msgText, string msgDescription)
 		{
-			List<string> sbInner = new List<string>();
+			List<string> parts = new List<string>();
 			if(!string.IsNullOrEmpty(msgCode))
-				sbInner.Add(msgCode);
+				parts.Add(msgCode);
 			if (!string.IsNullOrEmpty(msgText))
-				sbInner.Add(msgText);
+				parts.Add(msgText);
 			if (!string.IsNullOrEmpty(msgDescription))
-				sbInner.Add(msgDescription);
-			log.Fatal(string.Join(" : ", sbInner));
+				parts.Add(msgDescription);
+			log.Fatal(string.Join(" : ", parts));
 		}
 		public static void Log(string msgCode, string msgText)
 		{
-			List<string> sbInner = new List<string>();
+			List<string> parts = new List<string>();
 			if (!string.IsNullOrEmpty(msgCode))
-				sbInner.Add(msgCode);
+				parts.Add(msgCode);
 			if (!string.IsNullOrEmpty(msgText))
-				sbInner.Add(msgText);
+				parts.Add(msgText);
 			
-			log.Fatal(string.Join(" : ", sbInner));
+			log.Fatal(string.Join(" : ", parts));
 		}
 
 		public static void Log(string Message, Exception ex)

@@ -158,20 +158,20 @@ namespace zenrevel
             // Empty or null parts are dropped so that no stray separators appear: ("E01", "",
             // "Detail") gives "E01 : Detail". The line is always written at Fatal level, even when
             // every part is empty.
-            List<string> arrList = new List<string>();
+            List<string> parts = new List<string>();
             if (!string.IsNullOrEmpty(msgCode))
             {
-                arrList.Add(msgCode);
+                parts.Add(msgCode);
             }
             if (!string.IsNullOrEmpty(msgText))
             {
-                arrList.Add(msgText);
+                parts.Add(msgText);
             }
             if (!string.IsNullOrEmpty(msgDescription))
             {
-                arrList.Add(msgDescription);
+                parts.Add(msgDescription);
             }
-            log.Fatal(string.Join(" : ", arrList));
+            log.Fatal(string.Join(" : ", parts));
         }
         /// <summary>
         ///  Log Error Message Code, Message Text .
@@ -181,16 +181,16 @@ namespace zenrevel
         public static void Log(string msgCode, string msgText)
         {
             // Same joining rule as the three-part overload, also written at Fatal level.
-            List<string> arrList = new List<string>();
+            List<string> parts = new List<string>();
             if (!string.IsNullOrEmpty(msgCode))
             {
-                arrList.Add(msgCode);
+                parts.Add(msgCode);
             }
             if (!string.IsNullOrEmpty(msgText))
             {
-                arrList.Add(msgText);
+                parts.Add(msgText);
             }
-            log.Fatal(string.Join(" : ", arrList));
+            log.Fatal(string.Join(" : ", parts));
         }
         /// <summary>
         /// Log Custom Error Message and Exception.
